@@ -1,0 +1,14 @@
+using BepInEx.Logging;
+
+namespace Toasted
+{
+    internal static class Log
+    {
+        private static ManualLogSource logSource;
+
+        internal static void Init(ManualLogSource logSource)
+        {
+            Log.logSource = logSource;
+        }
+    }
+}
