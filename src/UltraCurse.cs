@@ -60,7 +60,7 @@ namespace Toasted
             orig.Invoke(self, newBody);
 
             // If we are attaching the player to a new char (hopefully only once per stage)
-            if (null != newBody)
+            if (null != newBody && self.isLocalPlayer)
             {
                 // If it was the first setBody or we are switching to a new body for some reason
                 if (newBody != currentPlayerGameObject || false == initialised)

@@ -1,4 +1,4 @@
-// Stand-in for the game: a hooked method hands its body to its hooks as orig; a hit adds a curse stack.
+// Stand-in for the game: hooks get each method's body as orig; a hit adds a curse stack.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -7,23 +7,16 @@ namespace RoR2;
 
 public class Run : MonoBehaviour
 {
-    public void Start()
-    {
-        On.RoR2.Run.Start?.Invoke(self => { }, this);
-    }
+    public void Start() => On.RoR2.Run.Start?.Invoke(self => { }, this);
 
-    public void BeginStage()
-    {
-        On.RoR2.Run.BeginStage?.Invoke(self => { }, this);
-    }
+    public void BeginStage() => On.RoR2.Run.BeginStage?.Invoke(self => { }, this);
 }
 
 public class PlayerCharacterMasterController : MonoBehaviour
 {
-    public void SetBody(GameObject newBody)
-    {
-        On.RoR2.PlayerCharacterMasterController.SetBody?.Invoke((self, body) => { }, this, newBody);
-    }
+    public bool isLocalPlayer = true;
+
+    public void SetBody(GameObject newBody) => On.RoR2.PlayerCharacterMasterController.SetBody?.Invoke((self, body) => { }, this, newBody);
 }
 
 public class DamageInfo
@@ -55,13 +48,7 @@ public class CharacterBody : MonoBehaviour
 {
     private readonly List<BuffDef> buffs = new();
 
-    public void AddBuff(BuffDef buffDef)
-    {
-        buffs.Add(buffDef);
-    }
+    public void AddBuff(BuffDef buffDef) => buffs.Add(buffDef);
 
-    public int GetBuffCount(BuffDef buffDef)
-    {
-        return buffs.Count(buff => buff == buffDef);
-    }
+    public int GetBuffCount(BuffDef buffDef) => buffs.Count(buff => buff == buffDef);
 }

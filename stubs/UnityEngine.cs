@@ -9,10 +9,7 @@ public class GameObject
 {
     private readonly List<Component> components = new();
 
-    public T GetComponent<T>()
-    {
-        return components.OfType<T>().FirstOrDefault();
-    }
+    public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
     public T AddComponent<T>() where T : Component, new()
     {

@@ -11,7 +11,7 @@ public class UltraCurseTests
     private readonly Run run = new GameObject().AddComponent<Run>();
     private readonly PlayerCharacterMasterController player = new GameObject().AddComponent<PlayerCharacterMasterController>();
 
-    // Loaded once, as by the loader: the hooks are static
+    // Loaded once, as by the loader
     static UltraCurseTests() => new GameObject().AddComponent<UltraCurse>();
 
     // A new body hit that many times; with stage set, the player's in a new stage
@@ -53,5 +53,7 @@ public class UltraCurseTests
         body.AddBuff(PermanentCurse);
         Hit(3, false);
         Assert.Equal(1, Hit(0).GetBuffCount(PermanentCurse));
+        player.isLocalPlayer = false;
+        Assert.Equal(0, Hit(0).GetBuffCount(PermanentCurse));
     }
 }
