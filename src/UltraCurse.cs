@@ -72,7 +72,7 @@ namespace Toasted
                     currentPlayerGameObject = newBody;
 
                     // Get our critical component
-                    CharacterBody charBody = (CharacterBody)currentPlayerGameObject.GetComponent<CharacterBody>();
+                    CharacterBody charBody = currentPlayerGameObject.GetComponent<CharacterBody>();
                     // The loop runs zero times when no curse was recorded, so a new run's first
                     // body gets no stacks; trackedCurse is only refreshed on damage, so stacks
                     // gained and not followed by a hit are not carried.
